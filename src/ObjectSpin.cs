@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ObjectSpin : MonoBehaviour
+{
+    public float DegreesX;
+    public float DegreesY;
+    public float DegreesZ;
+
+
+    /// <summary>
+    /// Starts from the parent's orientation. Update then turns by the given degrees per second on
+    /// each axis.
+    /// </summary>
+    public virtual void Start()
+    {
+        ((Transform)transform).localRotation = Quaternion.identity;
+    }
+
+    public virtual void Update()
+    {
+        ((Transform)transform).Rotate(DegreesX * Time.deltaTime, DegreesY * Time.deltaTime, DegreesZ * Time.deltaTime);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

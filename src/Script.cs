@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class Script : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        StartCoroutine(Check_Animation());
+    }
+
+    /// <summary>
+    /// Every 0.02 s, plays or stops the first child's Animation to match Controller.can_play.
+    /// </summary>
+    public virtual IEnumerator Check_Animation()
+    {
+        var value = true;
+        for (; ; )
+        {
+            // The bool cast of the component skips a child that has no Animation.
+            if ((bool)((Component)((Transform)transform).GetChild(0)).GetComponent<Animation>() == value)
+            {
+
+                if (Controller.can_play == value)
+                {
+                    ((Component)((Transform)transform).GetChild(0)).GetComponent<Animation>().Play();
+                }
+                else
+                {
+                    ((Component)((Transform)transform).GetChild(0)).GetComponent<Animation>().Stop();
+                }
+
+            }
+            yield return new WaitForSeconds(0.02f);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

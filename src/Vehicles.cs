@@ -1,0 +1,40 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Vehicles : MonoBehaviour
+{
+    public GameObject[] @object;
+    public int object_qty = 1;
+
+
+    /// <summary>
+    /// Spawns one random prefab from the first object_qty entries, aligned with this object and
+    /// parented to it.
+    /// </summary>
+    public virtual void Start()
+    {
+        var obj = Instantiate(@object[Random.Range(0, object_qty)]);
+
+        obj.transform.position = ((Transform)transform).position;
+        obj.transform.rotation = ((Transform)transform).rotation;
+
+        ((Transform)obj.transform).parent = ((Transform)transform);
+
+    }
+
+    public virtual void Update()
+    {
+        var value = true;
+
+        // Traffic is cleared when the player arms the start line. The spawned child goes with this
+        // object.
+        if ((CheckPoint_Start.race_ready == value)) {
+            Destroy(((Component)this).gameObject);
+
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
