@@ -1,0 +1,57 @@
+// Starts the game in-process as `dotnet run --project example` does, with the statics of a fresh
+// process, and keeps the printed screen lines.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Play
+{
+    readonly StringWriter screen = new StringWriter();
+    readonly Host host;
+
+    public Play(string prefsFile = null)
+    {
+        foreach (var type in typeof(Controller).Assembly.GetTypes().Where(t => t.Namespace == null && !t.ContainsGenericParameters))
+        {
+            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsInitOnly && !f.IsLiteral))
+                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            type.TypeInitializer?.Invoke(null, null);
+        }
+        host = new Host(screen, prefsFile);
+    }
+
+    public Play Do(params string[] commands)
+    {
+        foreach (var command in commands) host.Run(command);
+        return this;
+    }
+
+    public string Screen { get { return screen.ToString(); } }
+
+    /// <summary>The object of that name, the active one first, or null.</summary>
+    public static GameObject Object(string name)
+    {
+        return Engine.Objects.Where(o => o.name == name).OrderBy(o => o.activeInHierarchy ? 0 : 1).FirstOrDefault();
+    }
+
+    public static T Get<T>(string name) where T : class { return Object(name).GetComponent<T>(); }
+
+    /// <summary>Boot, Play, walk to the active car's door and get in.</summary>
+    public static Play Driving(string prefsFile = null)
+    {
+        return new Play(prefsFile).Do("wait 2.1", "click Canvas_MainMenu Play", "wait 1", "move Player_Human 2 0 5", "wait 0.1",
+            "click Button_Enter_Car Can_Enter_Car", "wait 0.2");
+    }
+
+    public static string TempPrefs(string lines)
+    {
+        var file = Path.GetTempFileName();
+        File.WriteAllText(file, lines);
+        return file;
+    }
+}
