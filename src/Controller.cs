@@ -94,7 +94,7 @@ public class Controller : MonoBehaviour
         level = PlayerPrefs.GetInt("level");
         if (level == 0)                                level = 1;
         // Missing money also reads as 0, replacing the starting amount in the field initialiser.
-        money = PlayerPrefs.GetFloat("money");
+        money = PlayerPrefs.GetInt("money");
     }
     public virtual void Main()
     {

@@ -20,4 +20,18 @@ public class BootTests
         Assert.Equal(2, Application.loadedLevel);
         File.Delete(prefs);
     }
+
+    [Fact]
+    public void A_second_start_after_a_win_keeps_the_money_won()
+    {
+        var prefs = Play.TempPrefs("");
+        Play.Driving(prefs).Do("press UpArrow", "wait 18");
+        Assert.NotNull(GameObject.Find("ScoreTable_Next(Clone)"));
+        Assert.Equal(5000, PlayerPrefs.GetInt("money"));
+
+        new Play(prefs).Do("wait 0.1");
+        Assert.Equal(5000f, Controller.money);
+        Assert.Equal(1, Controller.level);
+        File.Delete(prefs);
+    }
 }

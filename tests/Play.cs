@@ -1,6 +1,5 @@
 // Starts the game in-process as `dotnet run --project example` does, with the statics of a fresh
 // process, and keeps the printed screen lines.
-using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,14 +13,15 @@ public sealed class Play
     readonly StringWriter screen = new StringWriter();
     readonly Host host;
 
+    // The game's statics as a fresh process has them, read before any game code runs.
+    static readonly (FieldInfo field, object value)[] fresh = typeof(Controller).Assembly.GetTypes()
+        .Where(t => t.Namespace == null && !t.ContainsGenericParameters)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsInitOnly && !f.IsLiteral).Select(f => (f, f.GetValue(null))).ToArray();
+
     public Play(string prefsFile = null)
     {
-        foreach (var type in typeof(Controller).Assembly.GetTypes().Where(t => t.Namespace == null && !t.ContainsGenericParameters))
-        {
-            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsInitOnly && !f.IsLiteral))
-                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var (field, value) in fresh) field.SetValue(null, value);
         host = new Host(screen, prefsFile);
     }
 
