@@ -49,9 +49,6 @@ public class AdButton : MonoBehaviour
 
     public virtual void Update()
     {
-        if (can_show >= 4) {
-            Destroy(((Component)((Transform)transform).parent).gameObject);
-        }
     }
 
     public virtual void Main()
