@@ -31,7 +31,17 @@ public sealed class Play
         return this;
     }
 
+    /// <summary>Runs frames until done holds, at most limit seconds.</summary>
+    public Play Until(System.Func<bool> done, float limit = 30)
+    {
+        for (float t = 0; t < limit && !done(); t += Host.FrameLength) host.Run("wait 0.02");
+        Assert.True(done(), "not reached in " + limit + " s");
+        return this;
+    }
+
     public string Screen { get { return screen.ToString(); } }
+
+    public int Count(string line) { return Screen.Split('\n').Count(l => l.EndsWith(line)); }
 
     /// <summary>The object of that name, the active one first, or null.</summary>
     public static GameObject Object(string name)
@@ -46,6 +56,12 @@ public sealed class Play
     {
         return new Play(prefsFile).Do("wait 2.1", "click Canvas_MainMenu Play", "wait 1", "move Player_Human 2 0 5", "wait 0.1",
             "click Button_Enter_Car Can_Enter_Car", "wait 0.2");
+    }
+
+    /// <summary>Driving, with the accelerator held until the race has started.</summary>
+    public static Play Raced(string prefsFile = null)
+    {
+        return Driving(prefsFile).Do("press UpArrow").Until(() => CheckPoint_Start.race_started);
     }
 
     public static string TempPrefs(string lines)

@@ -114,6 +114,7 @@ namespace UnityEngine
             transform = new Transform();
             transform.gameObject = this;
             components.Add(transform);
+            awake = !Engine.building;
             Engine.objects.Add(this);
         }
 
