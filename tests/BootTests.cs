@@ -34,4 +34,22 @@ public class BootTests
         Assert.Equal(1, Controller.level);
         File.Delete(prefs);
     }
+
+    [Fact]
+    public void Levels_cycle_through_the_four_scenes_and_a_level_outside_1_to_20_loads_nothing()
+    {
+        foreach (var (level, scene) in new[] { (5, 1), (10, 2), (20, 4), (21, 5), (0, 5) })
+        {
+            var shop = new Play().Do("wait 2.1", "load Shop", "wait 0.1");
+            Controller.level = level;
+            shop.Do("click Shop Close", "wait 0.02");
+            Assert.Equal(scene, Application.loadedLevel);
+        }
+
+        // A win at level 20 leaves level 21, whose Next only removes the table.
+        var play = Play.Raced(Play.TempPrefs("level\tint\t20\n")).Do("move Player_Car 4 0 400", "wait 0.2", "click ScoreTable_Next(Clone) Next", "wait 0.02");
+        Assert.Equal((21, 21), (Controller.level, PlayerPrefs.GetInt("level")));
+        Assert.Equal(1, play.Count("scene Level_04 loaded"));
+        Assert.Null(GameObject.Find("ScoreTable_Next(Clone)"));
+    }
 }

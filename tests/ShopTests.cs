@@ -79,7 +79,7 @@ public class ShopTests
         var play = new Play().Do("wait 2.1", "load Shop", "wait 0.1");
         for (int i = 1; i <= 3; i++)
         {
-            play.Do("click AdButton Button_Video", "wait 0.9");
+            play.Do("click AdButton Button_Video", "wait 0.9", i == 3 ? "click AdButton Button_Video" : "wait 0");
             Assert.Equal(5000f * (i - 1), Controller.money);
             play.Do("wait 0.2");
             Assert.Equal(5000f * i, Controller.money);
