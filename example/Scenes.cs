@@ -171,7 +171,7 @@ public static class Scenes
         enter.AddComponent<Door_Enabler>();
         var canvasCar = Inactive(Make("Canvas_Car"));
         var buttons = Make("Buttons", canvasCar.transform);
-        buttons.AddComponent<AudioSource>();
+        buttons.AddComponent<AudioSource>().clip = Art<AudioClip>("turbo");
         buttons.AddComponent<Buttons>().fill = Make("Turbo_Fill", buttons.transform);
         var exit = Make("Button_Exit_Car", canvasCar.transform);
         exit.AddComponent<Image>();
