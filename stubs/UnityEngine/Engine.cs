@@ -140,7 +140,7 @@ namespace UnityEngine
         public static float timeScale = 1;
     }
 
-    public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, RightArrow, LeftArrow, Mouse0, Mouse1 }
+    public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, RightArrow, LeftArrow, Mouse0 }
 
     public static class Input
     {

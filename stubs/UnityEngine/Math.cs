@@ -111,8 +111,6 @@ namespace UnityEngine
             var t = Vector3.Cross(u, v) * 2;
             return v + t * q.w + Vector3.Cross(u, t);
         }
-
-        public override string ToString() { return eulerAngles.ToString(); }
     }
 
     public struct Ray
@@ -125,8 +123,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
-        public float distance;
-        public Collider collider;
     }
 
     public enum Space { World, Self }

@@ -9,7 +9,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool isTrigger;
-        public bool enabled = true;
     }
 
     public class BoxCollider : Collider
@@ -26,7 +25,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Transform transform { get { return collider.transform; } }
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     /// <summary>What Rigidbody and CharacterController share here: the velocity of last frame's move.</summary>
@@ -60,7 +58,7 @@ namespace UnityEngine
 
         static BoxCollider[] Boxes()
         {
-            return Engine.Live().SelectMany(go => go.components.OfType<BoxCollider>()).Where(c => c.enabled).ToArray();
+            return Engine.Live().SelectMany(go => go.components.OfType<BoxCollider>()).ToArray();
         }
 
         static bool Overlap(BoxCollider a, BoxCollider b)
@@ -130,7 +128,7 @@ namespace UnityEngine
                 if (!missed && near < nearest)
                 {
                     nearest = near;
-                    hit = new RaycastHit { point = ray.origin + ray.direction * near, distance = near, collider = box };
+                    hit = new RaycastHit { point = ray.origin + ray.direction * near };
                 }
             }
             return nearest < float.MaxValue;
