@@ -58,6 +58,20 @@ public static class Scenes
         av.player_01 = car(1); av.player_02 = car(2); av.player_03 = car(3); av.player_04 = car(4);
     }
 
+    static void Money(Transform parent)
+    {
+        var money = Make("Money", parent);
+        money.AddComponent<Text>();
+        money.AddComponent<Money>();
+    }
+
+    static GameObject FullVersion()
+    {
+        var offer = Make("Canvas_FullVersion");
+        offer.AddComponent<Canvas_FullVersion>();
+        return Engine.Prefab(offer);
+    }
+
     static void AdButton(Transform parent)
     {
         Make("AdButton", Make("Video", parent).transform).AddComponent<AdButton>();
@@ -87,9 +101,7 @@ public static class Scenes
         var level = Make("Level_Text", table.transform);
         level.AddComponent<Text>();
         level.AddComponent<Level>();
-        var money = Make("Money", table.transform);
-        money.AddComponent<Text>();
-        money.AddComponent<Money>();
+        Money(table.transform);
         var position = Make("Position_Text", table.transform);
         position.AddComponent<Text>();
         position.AddComponent<Position>();
@@ -106,9 +118,7 @@ public static class Scenes
 
     static void Level()
     {
-        var fullVersion = Make("Canvas_FullVersion");
-        fullVersion.AddComponent<Canvas_FullVersion>();
-        Engine.Prefab(fullVersion);
+        var fullVersion = FullVersion();
         var countdown = Make("CountDown");
         countdown.AddComponent<AudioSource>();
         var count = countdown.AddComponent<CountDown>();
@@ -183,9 +193,7 @@ public static class Scenes
         position.AddComponent<Image>();
         var positions = position.AddComponent<Position_Controller>();
         positions.position_01 = Art<Sprite>("1st"); positions.position_02 = Art<Sprite>("2nd");
-        var money = Make("Money", canvasCar.transform);
-        money.AddComponent<Text>();
-        money.AddComponent<Money>();
+        Money(canvasCar.transform);
         var manager = Make("Cameras").AddComponent<Cameras_Canvas_Manager>();
         manager.camera_human = Make("Camera_Human", null, 0, 0, 0, "MainCamera");
         manager.camera_human.AddComponent<Camera>();
@@ -252,10 +260,8 @@ public static class Scenes
 
     static void Shop()
     {
-        var fullVersion = Make("Canvas_FullVersion");
-        fullVersion.AddComponent<Canvas_FullVersion>();
         var shop = Make("Shop").AddComponent<Shop>();
-        shop.canvas_fullversion = Engine.Prefab(fullVersion);
+        shop.canvas_fullversion = FullVersion();
         Make("Price").AddComponent<Text>();
         foreach (var name in new[] { "button_right", "button_left", "Canvas_item_b", "Canvas_item_c" }) Make(name);
         shop.button_buy = Make("Button_Buy");
@@ -270,9 +276,7 @@ public static class Scenes
         var statistic = bars.AddComponent<Statistic>();
         statistic.speed = Make("Speed_Bar", bars.transform);
         statistic.power = Make("Power_Bar", bars.transform);
-        var money = Make("Money");
-        money.AddComponent<Text>();
-        money.AddComponent<Money>();
+        Money(null);
         AdButton(null);
         Make("ChartBoost").AddComponent<ChartBoost_Show>();
     }
