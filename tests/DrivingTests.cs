@@ -7,6 +7,12 @@ public class DrivingTests
 {
     static Transform Car { get { return GameObject.Find("Player_Car").transform; } }
 
+    // Which of the human camera and canvas and the car camera and canvas are shown.
+    static (bool, bool, bool, bool) Views()
+    {
+        return (Play.Object("Camera_Human").activeSelf, Play.Object("Canvas_Human").activeSelf, Play.Object("Camera_Car").activeSelf, Play.Object("Canvas_Car").activeSelf);
+    }
+
     [Fact]
     public void The_player_walks_to_the_door_gets_in_and_out_and_the_cameras_swap()
     {
@@ -21,8 +27,7 @@ public class DrivingTests
         Assert.False(human.activeSelf);
         Assert.Same(Car, human.transform.parent);
         Assert.True(Car.GetComponent<Car_Controller>().engine);
-        Assert.Equal((false, false, true, true), (Play.Object("Camera_Human").activeSelf, Play.Object("Canvas_Human").activeSelf,
-            Play.Object("Camera_Car").activeSelf, Play.Object("Canvas_Car").activeSelf));
+        Assert.Equal((false, false, true, true), Views());
         Assert.True(Play.Get<Image>("Button_Exit_Car").enabled);
 
         play.Do("move Player_Car 4 0 30", "click Button_Exit_Car Enter_Exit_Car", "wait 0.2");
@@ -31,8 +36,7 @@ public class DrivingTests
         Assert.Null(human.transform.parent);
         Assert.Equal(new Vector3(2, 0, 30), human.transform.position);
         Assert.False(Car.GetComponent<Car_Controller>().engine);
-        Assert.Equal((true, true, false, false), (Play.Object("Camera_Human").activeSelf, Play.Object("Canvas_Human").activeSelf,
-            Play.Object("Camera_Car").activeSelf, Play.Object("Canvas_Car").activeSelf));
+        Assert.Equal((true, true, false, false), Views());
     }
 
     [Fact]
