@@ -72,7 +72,7 @@ public class Host
     {
         var go = Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? Engine.Objects.FirstOrDefault(o => o.name == name);
         if (go == null) { output.WriteLine("no object " + name); return; }
-        output.WriteLine(name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " rotation " + go.transform.eulerAngles);
+        output.WriteLine(name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " rotation " + go.transform.eulerAngles + " scale " + go.transform.localScale);
         foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))
         {
             var type = c.GetType();
