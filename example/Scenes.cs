@@ -41,11 +41,11 @@ public static class Scenes
         return skins;
     }
 
-    // A car body with two materials; the skin goes on the second.
-    static void Body(Transform car)
+    // Car n's body with two materials, Paint_0n and Skin_0n; the skin goes on the second.
+    static void Body(Transform car, int n)
     {
         var body = Make("Body", car);
-        body.AddComponent<Renderer>().materials = new[] { Art<Material>("Paint"), Art<Material>("Skin") };
+        body.AddComponent<Renderer>().materials = new[] { Art<Material>("Paint_0" + n), Art<Material>("Skin_0" + n) };
         var update = body.AddComponent<item_c_update>();
         var s = Skins();
         update.item_c_01 = s[0]; update.item_c_02 = s[1]; update.item_c_03 = s[2]; update.item_c_04 = s[3]; update.item_c_05 = s[4];
@@ -160,7 +160,7 @@ public static class Scenes
             var engineSound = Make("Engine_Sound", player.transform);
             engineSound.AddComponent<AudioSource>();
             engineSound.AddComponent<Player_Sound>();
-            Body(player.transform);
+            Body(player.transform, i);
             var detector = Make("Detector", player.transform);
             Box(detector, 4, 2, 5, true);
             detector.AddComponent<Detector>();
@@ -269,7 +269,7 @@ public static class Scenes
         Cars(Make("Player_Object_Update"), i =>
         {
             var car = Make("Shop_Car_0" + i);
-            Body(car.transform);
+            Body(car.transform, i);
             return car;
         });
         var bars = Make("Statistic");

@@ -11,7 +11,12 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Texture mainTexture;
+        Texture texture;
+
+        public Texture mainTexture { get { return texture; } set { if (texture != value) Engine.Log(name + " texture: " + value); texture = value; } }
+
+        /// <summary>Shown with its texture, if any: Skin_03(item_c_04).</summary>
+        public override string ToString() { return texture == null ? name : name + "(" + texture + ")"; }
     }
 
     public class Renderer : Component
