@@ -68,9 +68,15 @@ public class Host
         else Frames(Number(word[5]), t => go.transform.position = from + (to - from) * t);
     }
 
+    /// <summary>The object of that name, the active one first, or null.</summary>
+    public static GameObject Named(string name)
+    {
+        return Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? Engine.Objects.FirstOrDefault(o => o.name == name);
+    }
+
     void Show(string name)
     {
-        var go = Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? Engine.Objects.FirstOrDefault(o => o.name == name);
+        var go = Named(name);
         if (go == null) { output.WriteLine("no object " + name); return; }
         output.WriteLine(name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " rotation " + go.transform.eulerAngles + " scale " + go.transform.localScale);
         foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))

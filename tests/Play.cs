@@ -43,11 +43,7 @@ public sealed class Play
 
     public int Count(string line) { return Screen.Split('\n').Count(l => l.EndsWith(line)); }
 
-    /// <summary>The object of that name, the active one first, or null.</summary>
-    public static GameObject Object(string name)
-    {
-        return Engine.Objects.Where(o => o.name == name).OrderBy(o => o.activeInHierarchy ? 0 : 1).FirstOrDefault();
-    }
+    public static GameObject Object(string name) { return Host.Named(name); }
 
     public static T Get<T>(string name) where T : class { return Object(name).GetComponent<T>(); }
 
