@@ -20,10 +20,9 @@ public class item_c_update : MonoBehaviour {
 	public Texture item_c_10;
 	
 	/// <summary>
-	/// This is static, so all instances share one value. Each challenger's Start overwrites it
-	/// before reading it, so the value only lasts for that Start.
+	/// Each instance draws its own value in Start, so challengers that start together can differ.
 	/// </summary>
-	static public int random_texture = 1;
+	public int random_texture = 1;
 	
 	private int material_number = 0;
 	

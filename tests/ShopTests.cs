@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -37,6 +38,21 @@ public class ShopTests
         Assert.Equal((1, 1), (Shop.player_object, PlayerPrefs.GetInt("player_object")));
         Assert.True(Active("button_right") && !Active("button_left"));
         Assert.Equal("item_c_01", Skin(1));
+    }
+
+    [Fact]
+    public void Challengers_that_start_in_the_same_frame_each_draw_their_own_skin()
+    {
+        var play = new Play().Do("wait 2.1");
+        var bodies = new Renderer[8];
+        for (int i = 0; i < 8; i++) {
+            var body = Object.Instantiate(Play.Object("Body"));
+            body.GetComponent<item_c_update>().challenger = true;
+            bodies[i] = body.GetComponent<Renderer>();
+            bodies[i].materials = new[] { new Material(), new Material() };
+        }
+        play.Do("wait 0.1");
+        Assert.True(System.Array.ConvertAll(bodies, b => b.materials[1].mainTexture).Distinct().Count() > 1);
     }
 
     [Fact]
