@@ -35,8 +35,8 @@ public class CheckPoint_Finish : MonoBehaviour
             }
 
             // Only colliders whose root is named Player_Car count, so the player on foot never
-            // completes a lap.
-            if ((((Transform)((Component)other).transform).tag == "Player") && (((Transform)((Transform)((Component)other).transform).root).transform).name == "Player_Car") {
+            // completes a lap, and none count once the race is finished.
+            if ((((Transform)((Component)other).transform).tag == "Player") && (((Transform)((Transform)((Component)other).transform).root).transform).name == "Player_Car" && !finished) {
 
                 // With laps_left 1 the first crossing finishes. With 3, crossings one and two
                 // count down and the third finishes.
