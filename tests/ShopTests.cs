@@ -49,10 +49,11 @@ public class ShopTests
             var body = Object.Instantiate(Play.Object("Body"));
             body.GetComponent<item_c_update>().challenger = true;
             bodies[i] = body.GetComponent<Renderer>();
+            // A clone would share the original's materials, so each gets its own.
             bodies[i].materials = new[] { new Material(), new Material() };
         }
         play.Do("wait 0.1");
-        Assert.True(System.Array.ConvertAll(bodies, b => b.materials[1].mainTexture).Distinct().Count() > 1);
+        Assert.True(bodies.Select(b => b.materials[1].mainTexture).Distinct().Count() > 1);
     }
 
     [Fact]
