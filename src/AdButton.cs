@@ -16,7 +16,7 @@ public class AdButton : MonoBehaviour
     {
 
         if (can_show >= 4) {
-            Destroy(((Component)((Transform)transform).parent).gameObject);
+            Destroy(transform.parent.gameObject);
         }
 
     }
@@ -43,7 +43,7 @@ public class AdButton : MonoBehaviour
         GameObject.Find("Audio_Controller").SendMessage("Audio_Money", SendMessageOptions.DontRequireReceiver);
 
         if (can_show >= 4) {
-            Destroy(((Component)((Transform)transform).parent).gameObject);
+            Destroy(transform.parent.gameObject);
         }
     }
 

@@ -83,7 +83,7 @@ public class Buttons : MonoBehaviour
         turbo = true;
         accelerate = true;
 
-        ((Component)this).GetComponent<AudioSource>().Play();
+        GetComponent<AudioSource>().Play();
     }
 
     public virtual void Turbo_Stop()
@@ -91,7 +91,7 @@ public class Buttons : MonoBehaviour
         turbo = false;
         accelerate = false;
 
-        ((Component)this).GetComponent<AudioSource>().Stop();
+        GetComponent<AudioSource>().Stop();
     }
 
     public virtual void Update()
@@ -131,14 +131,14 @@ public class Buttons : MonoBehaviour
             }
 
             if ((turbo_fill > 0)) {
-                ((Component)this).GetComponent<AudioSource>().volume = 1;
+                GetComponent<AudioSource>().volume = 1;
             }
         }
 
         // When the gauge is empty the turbo sound is muted. The gauge is then clamped to the range
         // 0 to 1.
         if ((turbo_fill <= 0)) {
-            ((Component)this).GetComponent<AudioSource>().volume = 0;
+            GetComponent<AudioSource>().volume = 0;
         }
 
         if ((turbo_fill <= 0)) {

@@ -18,7 +18,7 @@ public class Canvas_FullVersion : MonoBehaviour
     /// </summary>
     public virtual void Close()
     {
-        Destroy(((Component)this).gameObject);
+        Destroy(gameObject);
     }
 
     public virtual void Main()

@@ -16,7 +16,7 @@ public class Canvas_Pause : MonoBehaviour
         Time.timeScale = 1f;
         Controller.can_play = true;
         Controller.paused = false;
-        Destroy(((Component)this).gameObject);
+        Destroy(gameObject);
 
     }
 
@@ -131,7 +131,7 @@ public class Canvas_Pause : MonoBehaviour
         }
 
         // The menu is destroyed even when no scene matched.
-        Destroy(((Component)this).gameObject);
+        Destroy(gameObject);
     }
 
     public virtual void Main()

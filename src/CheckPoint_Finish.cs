@@ -30,13 +30,13 @@ public class CheckPoint_Finish : MonoBehaviour
 
             // Any challenger crossing during the race sets position to 2, and nothing here sets it
             // back to 1.
-            if (((Transform)((Component)other).transform).tag == "challenger") {
+            if (other.transform.tag == "challenger") {
                 position = 2;
             }
 
             // Only colliders whose root is named Player_Car count, so the player on foot never
             // completes a lap, and none count once the race is finished.
-            if ((((Transform)((Component)other).transform).tag == "Player") && (((Transform)((Transform)((Component)other).transform).root).transform).name == "Player_Car" && !finished) {
+            if ((other.transform.tag == "Player") && other.transform.root.name == "Player_Car" && !finished) {
 
                 // With laps_left 1 the first crossing finishes. With 3, crossings one and two
                 // count down and the third finishes.

@@ -34,7 +34,7 @@ public class CheckPoint_Start : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if ((((Transform)((Component)other).transform).tag == "Player") && (((Transform)((Transform)((Component)other).transform).root).transform).name == "Player_Car") {
+        if ((other.transform.tag == "Player") && other.transform.root.name == "Player_Car") {
 
             // The free edition never arms the race. Every entry just spawns the full-version
             // canvas.
@@ -69,7 +69,7 @@ public class CheckPoint_Start : MonoBehaviour
         // checkpoint's heading. Its height is left alone.
         if ((race_ready == true && !race_started)) {
             player_car.transform.position = new Vector3(player_position_x, player_car.transform.position.y, player_position_z);
-            player_car.transform.eulerAngles = new Vector3(player_car.transform.eulerAngles.x, ((Transform)transform).eulerAngles.y, player_car.transform.eulerAngles.z);
+            player_car.transform.eulerAngles = new Vector3(player_car.transform.eulerAngles.x, transform.eulerAngles.y, player_car.transform.eulerAngles.z);
         }
     }
 

@@ -36,7 +36,7 @@ public class CountDown : MonoBehaviour
         Controller.can_play = true;
         Destroy(go_clone.gameObject);
         yield return new WaitForSeconds(4f);
-        Destroy(((Component)this).gameObject);
+        Destroy(gameObject);
     }
 
     public virtual void Update()
@@ -44,7 +44,7 @@ public class CountDown : MonoBehaviour
         // After the race starts, the audio fades by 1 per second, so full volume is silent within
         // a second.
         if (CheckPoint_Start.race_started == true) {
-            ((Component)this).GetComponent<AudioSource>().volume = ((Component)this).GetComponent<AudioSource>().volume - 1f * Time.deltaTime;
+            GetComponent<AudioSource>().volume = GetComponent<AudioSource>().volume - 1f * Time.deltaTime;
         }
     }
 

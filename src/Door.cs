@@ -27,13 +27,13 @@ public class Door : MonoBehaviour
 
         player = GameObject.Find("Player_Human");
 
-        ((Transform)transform).parent.SendMessage("KillOrStartEngine", SendMessageOptions.DontRequireReceiver);
+        transform.parent.SendMessage("KillOrStartEngine", SendMessageOptions.DontRequireReceiver);
     }
 
     public virtual void OnTriggerStay(Collider other)
     {
 
-        if (((Transform)((Component)other).transform).tag == "Player") {
+        if (other.transform.tag == "Player") {
             show_button_enter_car = true;
 
             // can_enter_car is one-shot and is cleared on entry, so each button press allows a
@@ -45,10 +45,10 @@ public class Door : MonoBehaviour
                 // The player rides hidden as a child of the car. Exit_Car re-shows the object
                 // found as Player_Human.
                 can_enter_car = false;
-                ((Component)other).transform.parent = ((Component)this).transform.parent;
-                ((Component)other).gameObject.SetActive(false);
+                other.transform.parent = transform.parent;
+                other.gameObject.SetActive(false);
 
-                ((Transform)transform).parent.SendMessage("StartEngine", SendMessageOptions.DontRequireReceiver);
+                transform.parent.SendMessage("StartEngine", SendMessageOptions.DontRequireReceiver);
             }
         }
     }
@@ -56,7 +56,7 @@ public class Door : MonoBehaviour
     public virtual void OnTriggerExit(Collider other)
     {
 
-        if (((Transform)((Component)other).transform).tag == "Player") {
+        if (other.transform.tag == "Player") {
             show_button_enter_car = false;
         }
     }
@@ -76,7 +76,7 @@ public class Door : MonoBehaviour
         player.transform.parent = null;
         player.gameObject.SetActive(true);
 
-        ((Transform)transform).parent.SendMessage("KillEngine", SendMessageOptions.DontRequireReceiver);
+        transform.parent.SendMessage("KillEngine", SendMessageOptions.DontRequireReceiver);
     }
 
     public virtual void Main()

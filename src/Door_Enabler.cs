@@ -33,12 +33,12 @@ public class Door_Enabler : MonoBehaviour
         }
 
         // The enabled checks write the Image state only when it has to change.
-        if ((Door.show_button_enter_car == value && !((Behaviour)((Component)this).GetComponent<Image>()).enabled)) {
-            ((Behaviour)((Component)this).GetComponent<Image>()).enabled = true;
+        if ((Door.show_button_enter_car == value && !GetComponent<Image>().enabled)) {
+            GetComponent<Image>().enabled = true;
         }
 
-        if (!(Door.show_button_enter_car) && ((Behaviour)((Component)this).GetComponent<Image>()).enabled == value) {
-            ((Behaviour)((Component)this).GetComponent<Image>()).enabled = false;
+        if (!(Door.show_button_enter_car) && GetComponent<Image>().enabled == value) {
+            GetComponent<Image>().enabled = false;
         }
     }
 

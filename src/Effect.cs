@@ -11,12 +11,12 @@ public class Effect : MonoBehaviour
     {
         yield return new WaitForSeconds(1f);
 
-        Destroy(((Component)this).gameObject);
+        Destroy(gameObject);
     }
 
     public virtual void Update()
     {
-        ((Transform)transform).Translate(0, 0, -80 * Time.deltaTime);
+        transform.Translate(0, 0, -80 * Time.deltaTime);
     }
 
     public virtual void Main()

@@ -17,10 +17,10 @@ public class Level_Controller : MonoBehaviour
     {
         var value = true;
 
-        ((Component)this).GetComponent<Text>().text = Controller.level.ToString("f0");
+        GetComponent<Text>().text = Controller.level.ToString("f0");
 
         if ((Controller.can_play == value)) {
-            Destroy(((Component)((Transform)((Component)this).transform).root).gameObject);
+            Destroy(transform.root.gameObject);
 
         }
     }

@@ -14,12 +14,12 @@ public class ObjectSpin : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        ((Transform)transform).localRotation = Quaternion.identity;
+        transform.localRotation = Quaternion.identity;
     }
 
     public virtual void Update()
     {
-        ((Transform)transform).Rotate(DegreesX * Time.deltaTime, DegreesY * Time.deltaTime, DegreesZ * Time.deltaTime);
+        transform.Rotate(DegreesX * Time.deltaTime, DegreesY * Time.deltaTime, DegreesZ * Time.deltaTime);
     }
 
     public virtual void Main()

@@ -17,14 +17,14 @@ public class Player_Blocker : MonoBehaviour
 
             // The blocker never trails the player by more than 40 units on z. Beyond that it is
             // dragged forward.
-            if (((Transform)transform).position.z < player.transform.position.z - 40) {
-                ((Transform)transform).position = new Vector3(((Transform)transform).position.x, ((Transform)transform).position.y, player.transform.position.z - 40);
+            if (transform.position.z < player.transform.position.z - 40) {
+                transform.position = new Vector3(transform.position.x, transform.position.y, player.transform.position.z - 40);
             }
 
             // If the blocker comes within 5 units, it pushes the player forward, so the player can
             // never back past it.
-            if (((Transform)transform).position.z > player.transform.position.z - 5) {
-                player.transform.position = new Vector3(player.transform.position.x, player.transform.position.y, ((Transform)transform).position.z + 5);
+            if (transform.position.z > player.transform.position.z - 5) {
+                player.transform.position = new Vector3(player.transform.position.x, player.transform.position.y, transform.position.z + 5);
             }
 
         }

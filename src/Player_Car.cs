@@ -8,7 +8,7 @@ public class Player_Car : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        ((Object)((Component)this).transform).name = "Player_Car";
+        transform.name = "Player_Car";
     }
 
     public virtual void Main()

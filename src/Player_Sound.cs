@@ -15,8 +15,8 @@ public class Player_Sound : MonoBehaviour
     {
         // Pitch follows the parent CharacterController's speed: 50 units/s gives pitch 1 and
         // standing still gives 0.
-        speed = ((Component)((Component)this).transform.parent).GetComponent<CharacterController>().velocity.magnitude;
-        ((Component)this).GetComponent<AudioSource>().pitch = speed * 0.02f;
+        speed = transform.parent.GetComponent<CharacterController>().velocity.magnitude;
+        GetComponent<AudioSource>().pitch = speed * 0.02f;
     }
 
     public virtual void Main()

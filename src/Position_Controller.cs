@@ -54,11 +54,11 @@ public class Position_Controller : MonoBehaviour
             }
 
             if (position == 1) {
-                ((Component)this).GetComponent<Image>().sprite = position_01;
+                GetComponent<Image>().sprite = position_01;
             }
 
             if (position == 2) {
-                ((Component)this).GetComponent<Image>().sprite = position_02;
+                GetComponent<Image>().sprite = position_02;
             }
         }
     }

@@ -18,16 +18,16 @@ public class Script : MonoBehaviour
         for (; ; )
         {
             // The bool cast of the component skips a child that has no Animation.
-            if ((bool)((Component)((Transform)transform).GetChild(0)).GetComponent<Animation>() == value)
+            if ((bool)transform.GetChild(0).GetComponent<Animation>() == value)
             {
 
                 if (Controller.can_play == value)
                 {
-                    ((Component)((Transform)transform).GetChild(0)).GetComponent<Animation>().Play();
+                    transform.GetChild(0).GetComponent<Animation>().Play();
                 }
                 else
                 {
-                    ((Component)((Transform)transform).GetChild(0)).GetComponent<Animation>().Stop();
+                    transform.GetChild(0).GetComponent<Animation>().Stop();
                 }
 
             }

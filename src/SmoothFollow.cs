@@ -32,7 +32,7 @@ public class SmoothFollow : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
 	{
-		if (!(bool)target)
+		if (!target)
 			return;
 
 		var wantedRotationAngle = target.eulerAngles.y;

@@ -33,25 +33,25 @@ public class Sound_Controller : MonoBehaviour
     /// </summary>
     public virtual void Sound_Update()
     {
-        ((Component)this).GetComponent<AudioSource>().Stop();
+        GetComponent<AudioSource>().Stop();
 
         if (sound == 1) {
-            ((Component)this).GetComponent<AudioSource>().clip = audio_01;
+            GetComponent<AudioSource>().clip = audio_01;
         }
 
         if (sound == 2) {
-            ((Component)this).GetComponent<AudioSource>().clip = audio_02;
+            GetComponent<AudioSource>().clip = audio_02;
         }
 
         if (sound == 3) {
-            ((Component)this).GetComponent<AudioSource>().clip = audio_03;
+            GetComponent<AudioSource>().clip = audio_03;
         }
 
         if (sound == 4) {
-            ((Component)this).GetComponent<AudioSource>().clip = audio_04;
+            GetComponent<AudioSource>().clip = audio_04;
         }
 
-        ((Component)this).GetComponent<AudioSource>().Play();
+        GetComponent<AudioSource>().Play();
 
         PlayerPrefs.SetInt("sound", sound);
     }

@@ -27,7 +27,7 @@ public class Vehicle_Creator_Single : MonoBehaviour
         var obj = Instantiate(@object[Random.Range(0, object_qty)]);
 
         // Keeps the prefab's own height and takes only x and z from this spawner.
-        obj.transform.position = new Vector3(((Transform)transform).position.x, obj.transform.position.y, ((Transform)transform).position.z);
+        obj.transform.position = new Vector3(transform.position.x, obj.transform.position.y, transform.position.z);
 
     }
 

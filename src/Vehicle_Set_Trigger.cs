@@ -11,24 +11,24 @@ public class Vehicle_Set_Trigger : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if (((Transform)((Component)other).transform).tag == "challenger") {
+        if (other.transform.tag == "challenger") {
 
             // A lane outside 1 to 4 sends nothing. Challengers without a receiver ignore the
             // message.
             if (lane == 1) {
-                ((Component)other).SendMessage("Lane_01", SendMessageOptions.DontRequireReceiver);
+                other.SendMessage("Lane_01", SendMessageOptions.DontRequireReceiver);
             }
 
             if (lane == 2) {
-                ((Component)other).SendMessage("Lane_02", SendMessageOptions.DontRequireReceiver);
+                other.SendMessage("Lane_02", SendMessageOptions.DontRequireReceiver);
             }
 
             if (lane == 3) {
-                ((Component)other).SendMessage("Lane_03", SendMessageOptions.DontRequireReceiver);
+                other.SendMessage("Lane_03", SendMessageOptions.DontRequireReceiver);
             }
 
             if (lane == 4) {
-                ((Component)other).SendMessage("Lane_04", SendMessageOptions.DontRequireReceiver);
+                other.SendMessage("Lane_04", SendMessageOptions.DontRequireReceiver);
             }
 
         }

@@ -15,10 +15,10 @@ public class Vehicles : MonoBehaviour
     {
         var obj = Instantiate(@object[Random.Range(0, object_qty)]);
 
-        obj.transform.position = ((Transform)transform).position;
-        obj.transform.rotation = ((Transform)transform).rotation;
+        obj.transform.position = transform.position;
+        obj.transform.rotation = transform.rotation;
 
-        ((Transform)obj.transform).parent = ((Transform)transform);
+        obj.transform.parent = transform;
 
     }
 
@@ -29,7 +29,7 @@ public class Vehicles : MonoBehaviour
         // Traffic is cleared when the player arms the start line. The spawned child goes with this
         // object.
         if ((CheckPoint_Start.race_ready == value)) {
-            Destroy(((Component)this).gameObject);
+            Destroy(gameObject);
 
         }
     }

@@ -17,10 +17,10 @@ public class Vehicles_Collider : MonoBehaviour
     /// </summary>
     public virtual void OnCollisionStay(Collision other)
     {
-        if (((Transform)other.transform).tag == "Player" && !crashed) {
+        if (other.transform.tag == "Player" && !crashed) {
             print("crashed with player");
             crashed = true;
-            ((Component)((Component)this).transform.parent).SendMessage("Crash", SendMessageOptions.DontRequireReceiver);
+            transform.parent.SendMessage("Crash", SendMessageOptions.DontRequireReceiver);
         }
     }
 

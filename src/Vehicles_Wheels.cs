@@ -12,7 +12,7 @@ public class Vehicles_Wheels : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        ((Transform)transform).Rotate(-4000 * Time.deltaTime, 0, 0);
+        transform.Rotate(-4000 * Time.deltaTime, 0, 0);
     }
 
     public virtual void Main()
