@@ -96,8 +96,6 @@ public class Buttons : MonoBehaviour
 
     public virtual void Update()
     {
-        var value = true;
-
         // The arrow keys mirror the on-screen buttons. No key is mapped to brake or turbo.
         if ((Input.GetKeyDown(KeyCode.UpArrow))) {
             Accelerate_Start();
@@ -124,7 +122,7 @@ public class Buttons : MonoBehaviour
         }
 
         // Held turbo drains 0.1 per second, so a full gauge empties in 10 seconds.
-        if (turbo == value) {
+        if (turbo == true) {
 
             if ((turbo_fill > 0)) {
                 turbo_fill -= 0.1f * Time.deltaTime;

@@ -62,10 +62,9 @@ public class CurvedWorld : MonoBehaviour
 	
 	public virtual IEnumerator Change_Direction()
 	{
-		bool x = true;
 		while (true)
 		{
-			if (Controller.can_play == x)
+			if (Controller.can_play == true)
 			{
 				// Range with ints excludes the top, so 1 to 3 gives 1 or 2, one per bend
 				// direction.

@@ -19,12 +19,10 @@ public class Detector : MonoBehaviour
     public virtual void OnTriggerStay(Collider other)                        {
         if (other.transform.tag == "Vehicle")                                {
             if (other.transform.position.x < transform.root.transform.position.x) {
-                var lefty                            = new Vector3(10, 0, 0);
-                controller.Move(lefty * Time.deltaTime);
+                controller.Move(new Vector3(10, 0, 0) * Time.deltaTime);
             }
             if (other.transform.position.x > transform.root.transform.position.x) {
-                var righty                           = new Vector3(-10, 0, 0);
-                controller.Move(righty * Time.deltaTime);
+                controller.Move(new Vector3(-10, 0, 0) * Time.deltaTime);
             }
         }
     }

@@ -26,18 +26,16 @@ public class Door_Enabler : MonoBehaviour
 
     public virtual void Update()
     {
-        var value = true;
-
         if (door == null) {
             door = GameObject.Find("Door");
         }
 
         // The enabled checks write the Image state only when it has to change.
-        if ((Door.show_button_enter_car == value && !GetComponent<Image>().enabled)) {
+        if ((Door.show_button_enter_car == true && !GetComponent<Image>().enabled)) {
             GetComponent<Image>().enabled = true;
         }
 
-        if (!(Door.show_button_enter_car) && GetComponent<Image>().enabled == value) {
+        if (!(Door.show_button_enter_car) && GetComponent<Image>().enabled == true) {
             GetComponent<Image>().enabled = false;
         }
     }

@@ -10,8 +10,7 @@ public class Level_Bonus : MonoBehaviour {
 
 	// Use this for initialization
 	public virtual void  Start (){
-		bool x = true;
-		if (win == x){
+		if (win == true){
 		level_bonus = 5000;
 		}
 		if (win == false){

@@ -15,11 +15,9 @@ public class Level_Controller : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        var value = true;
-
         GetComponent<Text>().text = Controller.level.ToString("f0");
 
-        if ((Controller.can_play == value)) {
+        if ((Controller.can_play == true)) {
             Destroy(transform.root.gameObject);
 
         }

@@ -8,11 +8,9 @@ public class Pause_GamePlay : MonoBehaviour
 
     public virtual void Pause()
     {
-        var value = true;
-
         // Pauses only while playing and not already paused, so repeated Escape presses are
         // ignored.
-        if ((!(Controller.paused) && Controller.can_play == value)) {
+        if ((!(Controller.paused) && Controller.can_play == true)) {
             Time.timeScale = 0f;
             Controller.paused = true;
             Controller.can_play = false;

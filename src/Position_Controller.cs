@@ -31,9 +31,7 @@ public class Position_Controller : MonoBehaviour
 
     public virtual void Update()
     {
-        var value = true;
-
-        if (started == value) {
+        if (started == true) {
 
             if (player == null) {
                 player = GameObject.Find("Player");

@@ -19,7 +19,6 @@ public class ScoreTable : MonoBehaviour
 	/// </summary>
 	public IEnumerator Start()
 	{
-		bool x = true;
 		yield return new WaitForSeconds(0.1f);
 		// The bonus is added to the running total and saved right away, so leaving by any button
 		// keeps it.
@@ -30,10 +29,8 @@ public class ScoreTable : MonoBehaviour
 		PlayerPrefs.SetInt("score", Controller.level);
 		// Only a win advances the level; a loss leaves it unchanged, so Restart and Next replay
 		// the same level.
-		if (win == x)
+		if (win == true)
 			Controller.level = Controller.level + 1;
-		else
-			Controller.level = Controller.level + 0;
 	}
 	
 	/// <summary>

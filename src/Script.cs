@@ -14,14 +14,13 @@ public class Script : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Check_Animation()
     {
-        var value = true;
         for (; ; )
         {
-            // The bool cast of the component skips a child that has no Animation.
-            if ((bool)transform.GetChild(0).GetComponent<Animation>() == value)
+            // A child that has no Animation tests false and is skipped.
+            if (transform.GetChild(0).GetComponent<Animation>())
             {
 
-                if (Controller.can_play == value)
+                if (Controller.can_play == true)
                 {
                     transform.GetChild(0).GetComponent<Animation>().Play();
                 }

@@ -111,9 +111,8 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Close()
 	{
-		bool x = true;
 		// Uses locked as set by the last Update, so it matches the car on screen.
-		if (locked == x)
+		if (locked == true)
 			player_object = 1;
 
 		GameObject.Find("Audio_Controller").SendMessage("Audio_Click", SendMessageOptions.DontRequireReceiver);
@@ -185,8 +184,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Buy()
 	{
-		bool x = true;
-		if (fullversion == x)
+		if (fullversion == true)
 		{
 			// Car 1 has no branch because it is always owned.
 			if (player_object == 2)
@@ -286,7 +284,6 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool x = true;
 		if (player_object == 1 && player_object_01 == 1)
 			locked = false;
 
@@ -362,7 +359,7 @@ public class Shop : MonoBehaviour
 			canvas_item_c.SetActive(true);
 		}
 
-		if (locked == x)
+		if (locked == true)
 		{
 			button_buy.SetActive(true);
 			canvas_item_b.SetActive(false);

@@ -11,10 +11,9 @@ public class SideBlock : MonoBehaviour
     /// </summary>
     public virtual void Update()                   {
         if (player == null)                        player = GameObject.Find("Player");
-        var playerZ                                = player.transform.position.z;
-        var temp                                   = transform.position;
-        temp.z = playerZ;
-        transform.position = temp;
+        var position                               = transform.position;
+        position.z = player.transform.position.z;
+        transform.position = position;
     }
     public virtual void Main()
     {

@@ -16,9 +16,8 @@ public GameObject track;
 	/// race_ready is true and is hidden again if it turns false.
 	/// </summary>
 	public virtual IEnumerator  Check_Track (){
-		bool x = true;
 		for (;;) {
-			if (CheckPoint_Start.race_ready == x){
+			if (CheckPoint_Start.race_ready == true){
 				track.SetActive(true);
 			}else{
 				track.SetActive(false);

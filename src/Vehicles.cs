@@ -24,11 +24,9 @@ public class Vehicles : MonoBehaviour
 
     public virtual void Update()
     {
-        var value = true;
-
         // Traffic is cleared when the player arms the start line. The spawned child goes with this
         // object.
-        if ((CheckPoint_Start.race_ready == value)) {
+        if ((CheckPoint_Start.race_ready == true)) {
             Destroy(gameObject);
 
         }
