@@ -97,54 +97,54 @@ public class Buttons : MonoBehaviour
     public virtual void Update()
     {
         // The arrow keys mirror the on-screen buttons. No key is mapped to brake or turbo.
-        if ((Input.GetKeyDown(KeyCode.UpArrow))) {
+        if (Input.GetKeyDown(KeyCode.UpArrow)) {
             Accelerate_Start();
         }
 
-        if ((Input.GetKeyUp(KeyCode.UpArrow))) {
+        if (Input.GetKeyUp(KeyCode.UpArrow)) {
             Accelerate_Stop();
         }
 
-        if ((Input.GetKeyDown(KeyCode.RightArrow))) {
+        if (Input.GetKeyDown(KeyCode.RightArrow)) {
             Turn_Right_Start();
         }
 
-        if ((Input.GetKeyUp(KeyCode.RightArrow))) {
+        if (Input.GetKeyUp(KeyCode.RightArrow)) {
             Turn_Right_Stop();
         }
 
-        if ((Input.GetKeyDown(KeyCode.LeftArrow))) {
+        if (Input.GetKeyDown(KeyCode.LeftArrow)) {
             Turn_Left_Start();
         }
 
-        if ((Input.GetKeyUp(KeyCode.LeftArrow))) {
+        if (Input.GetKeyUp(KeyCode.LeftArrow)) {
             Turn_Left_Stop();
         }
 
         // Held turbo drains 0.1 per second, so a full gauge empties in 10 seconds.
         if (turbo == true) {
 
-            if ((turbo_fill > 0)) {
+            if (turbo_fill > 0) {
                 turbo_fill -= 0.1f * Time.deltaTime;
             }
 
-            if ((turbo_fill > 0)) {
+            if (turbo_fill > 0) {
                 GetComponent<AudioSource>().volume = 1;
             }
         }
 
         // When the gauge is empty the turbo sound is muted. The gauge is then clamped to the range
         // 0 to 1.
-        if ((turbo_fill <= 0)) {
+        if (turbo_fill <= 0) {
             GetComponent<AudioSource>().volume = 0;
         }
 
-        if ((turbo_fill <= 0)) {
+        if (turbo_fill <= 0) {
             turbo_fill = 0;
         }
 
         // Caps the gauge at 1 whatever wrote it.
-        if ((turbo_fill > 1f)) {
+        if (turbo_fill > 1f) {
             turbo_fill = 1f;
         }
     }

@@ -26,7 +26,7 @@ public class CheckPoint_Finish : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if ((CheckPoint_Start.race_started == true)) {
+        if (CheckPoint_Start.race_started == true) {
 
             // Any challenger crossing during the race sets position to 2, and nothing here sets it
             // back to 1.
@@ -36,7 +36,7 @@ public class CheckPoint_Finish : MonoBehaviour
 
             // Only colliders whose root is named Player_Car count, so the player on foot never
             // completes a lap, and none count once the race is finished.
-            if ((other.transform.tag == "Player") && other.transform.root.name == "Player_Car" && !finished) {
+            if (other.transform.tag == "Player" && other.transform.root.name == "Player_Car" && !finished) {
 
                 // With laps_left 1 the first crossing finishes. With 3, crossings one and two
                 // count down and the third finishes.

@@ -34,7 +34,7 @@ public class CheckPoint_Start : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider other)
     {
-        if ((other.transform.tag == "Player") && other.transform.root.name == "Player_Car") {
+        if (other.transform.tag == "Player" && other.transform.root.name == "Player_Car") {
 
             // The free edition never arms the race. Every entry just spawns the full-version
             // canvas.
@@ -67,7 +67,7 @@ public class CheckPoint_Start : MonoBehaviour
 
         // Until the race starts, the car is pinned to its entry x and z and turned to this
         // checkpoint's heading. Its height is left alone.
-        if ((race_ready == true && !race_started)) {
+        if (race_ready == true && !race_started) {
             player_car.transform.position = new Vector3(player_position_x, player_car.transform.position.y, player_position_z);
             player_car.transform.eulerAngles = new Vector3(player_car.transform.eulerAngles.x, transform.eulerAngles.y, player_car.transform.eulerAngles.z);
         }

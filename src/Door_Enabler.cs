@@ -31,11 +31,11 @@ public class Door_Enabler : MonoBehaviour
         }
 
         // The enabled checks write the Image state only when it has to change.
-        if ((Door.show_button_enter_car == true && !GetComponent<Image>().enabled)) {
+        if (Door.show_button_enter_car == true && !GetComponent<Image>().enabled) {
             GetComponent<Image>().enabled = true;
         }
 
-        if (!(Door.show_button_enter_car) && GetComponent<Image>().enabled == true) {
+        if (!Door.show_button_enter_car && GetComponent<Image>().enabled == true) {
             GetComponent<Image>().enabled = false;
         }
     }

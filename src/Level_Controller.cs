@@ -17,7 +17,7 @@ public class Level_Controller : MonoBehaviour
     {
         GetComponent<Text>().text = Controller.level.ToString("f0");
 
-        if ((Controller.can_play == true)) {
+        if (Controller.can_play == true) {
             Destroy(transform.root.gameObject);
 
         }

@@ -10,7 +10,7 @@ public class Pause_GamePlay : MonoBehaviour
     {
         // Pauses only while playing and not already paused, so repeated Escape presses are
         // ignored.
-        if ((!(Controller.paused) && Controller.can_play == true)) {
+        if (!Controller.paused && Controller.can_play == true) {
             Time.timeScale = 0f;
             Controller.paused = true;
             Controller.can_play = false;
@@ -20,7 +20,7 @@ public class Pause_GamePlay : MonoBehaviour
 
     public virtual void Update()
     {
-        if ((Input.GetKeyDown(KeyCode.Escape))) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             Pause();
         }
     }

@@ -26,7 +26,7 @@ public class Vehicles : MonoBehaviour
     {
         // Traffic is cleared when the player arms the start line. The spawned child goes with this
         // object.
-        if ((CheckPoint_Start.race_ready == true)) {
+        if (CheckPoint_Start.race_ready == true) {
             Destroy(gameObject);
 
         }
